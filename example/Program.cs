@@ -20,9 +20,9 @@ string command = args.Length > 0 ? args[0] : "";
 
 if (command == "loading")
 {
-    string table = Path.Combine(AppContext.BaseDirectory, "Resources", "Localization", "English.txt");
-    string[] tips = args.Length > 1 ? args[1..] : File.ReadLines(table).Select(line => line.Split('=')[0]).Where(key => key.StartsWith("Tip_")).ToArray();
-    LoadingScene loading = Scene.Loading(tips, new[] { "Localization/English" }, width, height);
+    const string table = "Localization/English";
+    string[] tips = args.Length > 1 ? args[1..] : Resources.Load<TextAsset>(table).text.Split('\n').Select(line => line.Split('=')[0]).Where(key => key.StartsWith("Tip_")).ToArray();
+    LoadingScene loading = Scene.Loading(tips, new[] { table }, width, height);
     string shown = "";
     for (int frame = 1; frame <= 210; frame++)
     {

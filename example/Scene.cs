@@ -59,8 +59,9 @@ public static class Scene
             GameObject map = Child(name == "TutorialFacility" ? "MainScene" : "FriendMainScene", _canvas);
             MapController mapController = map.AddComponent<MapController>();
             mapController.dicFacility[1] = Facility("Facility_1(Clone)", map, new Vector3(-150f, -60f, 0f));
-            mapController.dicFacility[2] = Facility("Facility_2(Clone)", map, new Vector3(200f, 40f, 0f));
-            mapController.dicFacility[2].collectItem = Child("CollectItem", mapController.dicFacility[2].gameObject);
+            FacilityDecoration collecting = Facility("Facility_2(Clone)", map, new Vector3(200f, 40f, 0f));
+            collecting.collectItem = Child("CollectItem", collecting.gameObject);
+            mapController.dicFacility[2] = collecting;
             Trash trash = Child("Trash", map).AddComponent<Trash>();
             trash.mainIsoObj = trash.gameObject;
             trash.transform.localPosition = new Vector3(40f, -120f, 0f);
