@@ -71,14 +71,14 @@ public class TutorialFriendRequestPartTwo : TutorialPanel {
 		{
 			if (_facilityDecoration == null)
 			{
-				// Only facilities with a collectItem qualify. The first one is taken, which throws
-				// if none has one.
-				_facilityDecoration = friendMain.mapController.dicFacility.Values.Where(fd=>fd.collectItem!=null).ToList ()[0];
+				// Only facilities with a collectItem qualify. The first one is taken, or none if no
+				// facility has one.
+				_facilityDecoration = friendMain.mapController.dicFacility.Values.Where(fd=>fd.collectItem!=null).FirstOrDefault ();
 			}
 			if (_trash == null)
 			{
-				// Throws if the friend's map has no trash.
-				_trash = friendMain.mapController.trashList[0];
+				// None if the friend's map has no trash.
+				_trash = friendMain.mapController.trashList.FirstOrDefault ();
 			}
 		}
 

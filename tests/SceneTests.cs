@@ -64,6 +64,14 @@ public class SceneTests
         Assert.Equal(Localization.Get(firstKey), talkingPanel.messageText.text);
         Assert.True(manager.needBlockInput);
 
+        Assert.Equal(steps, TapThrough(lesson, talkingPanel));
+        Assert.False(manager.needBlockInput);
+        Assert.Equal(recorded, string.Join(",", manager.finishedSteps.Select(s => s.ToString()).Concat(manager.finishedFeatures.Select(f => f.ToString()))));
+    }
+
+    // Taps until the lesson is gone and returns the taps it took.
+    static int TapThrough(TutorialPanel lesson, TalkingPanel talkingPanel)
+    {
         int taps = 0;
         while (lesson != null && taps < 20)
         {
@@ -72,9 +80,26 @@ public class SceneTests
             taps++;
         }
         Assert.True(lesson == null);
-        Assert.Equal(steps, taps);
-        Assert.False(manager.needBlockInput);
-        Assert.Equal(recorded, string.Join(",", manager.finishedSteps.Select(s => s.ToString()).Concat(manager.finishedFeatures.Select(f => f.ToString()))));
+        return taps;
+    }
+
+    // A friend's town with no trash and nothing to collect: the highlights stay at the centre and
+    // the lesson still ends.
+    [Fact]
+    public void FriendLessonRunsInATownWithNothingToPointAt()
+    {
+        TutorialPanel lesson = Scene.Lesson("TutorialFriendRequestPartTwo", true, 1136, 640);
+        MapController map = GameObject.Find("FriendMainScene").GetComponent<MapController>();
+        map.trashList.Clear();
+        map.dicFacility[2].collectItem = null;
+        TalkingPanel talkingPanel = lesson.GetComponentInChildren<TalkingPanel>(true);
+
+        Scene.Settle(talkingPanel);
+        lesson.TutorialNext();
+        Scene.Settle(talkingPanel);
+        Assert.Equal(Vector2.zero, lesson.noticeBox.anchoredPosition);
+        Assert.Equal(9, TapThrough(lesson, talkingPanel));
+        Assert.False(TutorialManager.Instance.needBlockInput);
     }
 
     [Fact]
