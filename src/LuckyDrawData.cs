@@ -20,13 +20,13 @@ public class LuckyDrawData : BaseData
     /// </summary>
     public LuckyDrawData(JSONNode jsonNode) : base(jsonNode)
     {
-        name = (string)jsonNode["name"];
-        priceType = CurrencyData.GetTypeByString((string)jsonNode["price_type"]);
+        name = jsonNode["name"];
+        priceType = CurrencyData.GetTypeByString(jsonNode["price_type"]);
         price = jsonNode["price"].AsInt;
 
-        bannerUrl = (string) jsonNode["banner_url"];
+        bannerUrl = jsonNode["banner_url"];
         featuredStaffIds = new List<int>();
-        string s = (string) jsonNode["featured_staff_ids"];
+        string s = jsonNode["featured_staff_ids"];
         // The id lists are read only when the node exists and its string form has no quote
         // character, so an array holding quoted entries leaves the list empty.
         if (jsonNode["featured_staff_ids"] != null && !s.Contains("\"")) 
@@ -38,7 +38,7 @@ public class LuckyDrawData : BaseData
         }
 
         featuredItemIds = new List<int>();
-        s = (string)jsonNode["featured_item_ids"];
+        s = jsonNode["featured_item_ids"];
         if (jsonNode["featured_item_ids"] != null && !s.Contains("\""))
         {
             foreach (JSONNode id in jsonNode["featured_item_ids"].AsArray)

@@ -32,7 +32,7 @@ namespace SimpleJSON
             ? _element.EnumerateArray().Select(item => new JSONNode(item)) : null;
 
         // A string gives its value; a number, an array or an object its JSON text.
-        public static explicit operator string(JSONNode node)
+        public static implicit operator string(JSONNode node)
         {
             if (node == null)
             {
