@@ -10,7 +10,7 @@ public class TutorialFacility : TutorialPanel {
 	FacilityDecoration _facilityDecoration;
 
 	/// <summary>
-	/// Converts the facility's world position, raised by worldPosFactor, into canvas coordinates
+	/// Converts the facility's world position, raised by worldPosOffset, into canvas coordinates
 	/// centred on the origin. For example, viewport x 0.75 on a canvas 1000 wide gives 750 - 500 =
 	/// 250. It returns zero when no facility is found.
 	/// </summary>
@@ -19,7 +19,7 @@ public class TutorialFacility : TutorialPanel {
 		get {
 			if (_facilityDecoration != null)
 			{
-				Vector3 worldPos = _facilityDecoration.mainIsoObj.transform.position + worldPosFactor;
+				Vector3 worldPos = _facilityDecoration.mainIsoObj.transform.position + worldPosOffset;
 				Vector2 ViewportPosition = Camera.main.WorldToViewportPoint (worldPos);
 				float WorldObject_ScreenPosition_x = ((ViewportPosition.x * TutorialManager.Instance.rtCanvas.sizeDelta.x) - (TutorialManager.Instance.rtCanvas.sizeDelta.x * 0.5f));
 				float WorldObject_ScreenPosition_y = ((ViewportPosition.y * TutorialManager.Instance.rtCanvas.sizeDelta.y) - (TutorialManager.Instance.rtCanvas.sizeDelta.y * 0.5f));
@@ -32,7 +32,7 @@ public class TutorialFacility : TutorialPanel {
 		}
 	}
 
-	Vector3 worldPosFactor = Vector3.zero;
+	Vector3 worldPosOffset = Vector3.zero;
 
 	protected override void Awake ()
 	{
@@ -86,7 +86,7 @@ public class TutorialFacility : TutorialPanel {
 					}
 					// The offset must be set before the position is read, because the getter adds
 					// it.
-					worldPosFactor = new Vector3 (0f, 23f, 0f);
+					worldPosOffset = new Vector3 (0f, 23f, 0f);
 					// Recomputed on every use, so it follows the camera at the moment of the step.
 					SetNoticeBoxPosition (_facilityDecoTargetPosition, 0.5f, 0.5f, 0.5f, 0.5f);
 					SetDelayImageNoticeBox (new Vector2 (100f, 130f), new Vector2 ());
@@ -119,7 +119,7 @@ public class TutorialFacility : TutorialPanel {
 					if (tutorialManager.iphonexScreenSize) {
 						this.transform.localScale = Vector3.one;
 					}
-					worldPosFactor = new Vector3 (0f, 23f, 0f);
+					worldPosOffset = new Vector3 (0f, 23f, 0f);
 					SetNoticeBoxPosition (_facilityDecoTargetPosition, 0.5f, 0.5f, 0.5f, 0.5f);
 					SetDelayImageNoticeBox (new Vector2 (100f, 130f), new Vector2 ());
 					SetTalkingPanelActive (true);
@@ -155,7 +155,7 @@ public class TutorialFacility : TutorialPanel {
 					}
 					// A higher offset of 52 targets a point above the facility, not the 23 used
 					// earlier.
-					worldPosFactor = new Vector3 (0f, 52f, 0f);
+					worldPosOffset = new Vector3 (0f, 52f, 0f);
 					SetNoticeBoxPosition (_facilityDecoTargetPosition, 0.5f, 0.5f, 0.5f, 0.5f);
 					SetDelayImageNoticeBox (new Vector2 (75f, 65f), new Vector2 ());
 					SetTalkingPanelActive (false);
